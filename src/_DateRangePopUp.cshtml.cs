@@ -1,4 +1,5 @@
 #pragma warning disable 1591
+[assembly: global::Microsoft.AspNetCore.Razor.Hosting.RazorCompiledItemAttribute(typeof(AspNetCoreGeneratedDocument.Views_Work__DateRangePopUp), @"mvc.1.0.view", @"/Views/Work/_DateRangePopUp.cshtml")]
 
 namespace AspNetCoreGeneratedDocument
 {

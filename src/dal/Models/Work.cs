@@ -1,0 +1,7 @@
+namespace rPlanControl.dal.Models;
+
+public class Work
+{
+    public int WorkId { get; set; }
+    public string Name { get; set; }
+}
