@@ -1,10 +1,25 @@
+using Microsoft.AspNetCore.DataProtection;
 using Microsoft.AspNetCore.Mvc;
 using rPlanControl.dal.Models;
 
 namespace rPlanControl.Controllers;
 
-public class WorkController(PlanControlContext db) : Controller
+public class WorkController(PlanControlContext db, IDataProtectionProvider protection) : Controller
 {
+    // s is a work's id as /Common/EncryptId protects it; with no s the form adds a work.
+    public IActionResult AddEditWork(string s) => View(s == null ? new Work() : db.Works.Find(WorkIdOf(s)));
+
+    [HttpPost]
+    public IActionResult AddEditWork(string s, string name)
+    {
+        var work = s == null ? db.Works.Add(new Work()).Entity : db.Works.Find(WorkIdOf(s));
+        work.Name = name;
+        db.SaveChanges();
+        return Redirect("/Work/DayWorks?workId=" + work.WorkId);
+    }
+
+    private int WorkIdOf(string s) => int.Parse(protection.CreateProtector(CommonController.IdPurpose).Unprotect(s));
+
     // The pages' scripts reload #dayWorksPanel from here, so their requests get the panel alone.
     public IActionResult DayWorks(DateTime? date, int? workId, bool assigned = true)
     {
