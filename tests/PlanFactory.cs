@@ -16,14 +16,18 @@ public class PlanFactory<TTests> : WebApplicationFactory<Program>
         builder.UseSetting("ConnectionStrings:PlanControl", "Data Source=" + database);
     }
 
-    public T Add<T>(T entity) where T : class
+    public T Db<T>(Func<PlanControlContext, T> use)
     {
         using var scope = Services.CreateScope();
-        var db = scope.ServiceProvider.GetRequiredService<PlanControlContext>();
+        return use(scope.ServiceProvider.GetRequiredService<PlanControlContext>());
+    }
+
+    public T Add<T>(T entity) where T : class => Db(db =>
+    {
         db.Add(entity);
         db.SaveChanges();
         return entity;
-    }
+    });
 
     // A client that asks the way the pages' scripts do.
     public HttpClient ScriptClient()

@@ -1,5 +1,6 @@
 using Microsoft.AspNetCore.DataProtection;
 using Microsoft.AspNetCore.Mvc;
+using Microsoft.EntityFrameworkCore;
 using rPlanControl.dal.Models;
 
 namespace rPlanControl.Controllers;
@@ -26,6 +27,49 @@ public class WorkController(PlanControlContext db, IDataProtectionProvider prote
         var model = DayWorksModel(date ?? DateTime.Today, workId, assigned);
         return Request.Headers.XRequestedWith == "XMLHttpRequest" ? PartialView("_DayWorks", model) : View(model);
     }
+
+    // Receives what the save handler of _DayWorkDetails sends, form-encoded by jQuery.
+    [HttpPost]
+    public IActionResult SaveDayWork(List<DayWorkPlan> workers, int workId, string contractors, string unplanContractors,
+        string newContractors, DateTime dateStr, Note note, string notes)
+    {
+        foreach (var worker in workers)
+        {
+            if (worker.DayWorkPlanId == 0) db.DayWorkPlans.Add(worker);
+            else db.DayWorkPlans.Update(worker);
+        }
+
+        var dayNote = db.Notes.Find(note.NoteId)
+            ?? db.Notes.FirstOrDefault(n => n.WorkId == workId && n.PlanDate == dateStr)
+            ?? db.Notes.Add(new Note { WorkId = workId, PlanDate = dateStr }).Entity;
+        dayNote.Notes = notes;
+
+        var names = List(newContractors).Distinct().ToList();
+        db.Contractors.AddRange(names.Except(db.Contractors.Where(c => names.Contains(c.Name)).Select(c => c.Name).ToList())
+            .Select(name => new Contractor { Name = name }));
+        db.SaveChanges();
+
+        var planned = List(contractors).Select(int.Parse)
+            .Concat(db.Contractors.Where(c => names.Contains(c.Name)).Select(c => c.ContractorId).ToList())
+            .Except(List(unplanContractors).Select(int.Parse));
+        db.DayContractors.RemoveRange(db.DayContractors.Where(d => d.WorkId == workId && d.PlanDate == dateStr));
+        db.DayContractors.AddRange(planned.Select(id => new DayContractor { WorkId = workId, PlanDate = dateStr, ContractorId = id }));
+        db.SaveChanges();
+        return Ok();
+    }
+
+    [HttpPost]
+    public IActionResult DeleteDayPlan(int workId, DateTime planDate)
+    {
+        db.Notes.Where(n => n.WorkId == workId && n.PlanDate == planDate).ExecuteDelete();
+        db.DayContractors.Where(d => d.WorkId == workId && d.PlanDate == planDate).ExecuteDelete();
+        db.DayWorkPlans.Where(p => p.WorkId == workId && p.PlanDate == planDate).ExecuteDelete();
+        return Ok();
+    }
+
+    // A comma-separated field; an empty one is a list of none.
+    private static IEnumerable<string> List(string field) =>
+        (field ?? "").Split(',', StringSplitOptions.RemoveEmptyEntries | StringSplitOptions.TrimEntries);
 
     private DayWorksVM DayWorksModel(DateTime date, int? workId, bool assigned)
     {
