@@ -150,7 +150,7 @@ Write(Html.HiddenFor(m => m.Work.WorkId,
             Write(Html.Raw(rPlanControl.MultiLanguageResources.Resource.okay));
             // The #assign handler reloads only the contractor tree, with assigned=true. The
             // recolouring runs in the callback so the highlight follows the loaded content.
-            WriteLiteral("\",\r\n                        }\r\n                    );\r\n\r\n                    WorkWorkersList2Changed = false;\r\n                }\r\n            });\r\n        });\r\n\r\n\r\n        $(\"#assign\").click(function () {\r\n\r\n            $(\'#app_mask\').fadeIn();\r\n            var workid = $(\"#WorkId\").val();\r\n            var pd = $(\'#DateStr\').val();\r\n            var d = moment($(\"#DateStr\").val(), \'MM-DD-YYYY\').format(\"YYYY-MM-DD\");                         // moment(pd, \'MM-DD-YYYY\').format(\'DD-MM-YYYY\');\r\n            //var x = $(\'#SelectedCID\').val();\r\n\r\n            $.post(\"/Work/DayWorksContractorsFilter?dateStr=\" + d + \"&workId=\" + workid + \"&assigned=true\", function (result) {\r\n\r\n                $(\"#divContractorTree\").html(result);\r\n                $(\".cf\").css(\"color\", \"\");\r\n                $(\"#assign\").css(\"color\", \"#ffaa00\");\r\n                $(\'#app_mask\').fadeOut();\r\n            });\r\n            $(\'#assign\').style.textDecoration = \'underline\';\r\n            $(\'#todas\').style.textDecoration = \'none\';\r\n        });\r\n\r\n  ");
+            WriteLiteral("\",\r\n                        }\r\n                    );\r\n\r\n                    WorkWorkersList2Changed = false;\r\n                }\r\n            });\r\n        });\r\n\r\n\r\n        $(\"#assign\").click(function () {\r\n\r\n            $(\'#app_mask\').fadeIn();\r\n            var workid = $(\"#WorkId\").val();\r\n            var pd = $(\'#DateStr\').val();\r\n            var d = moment($(\"#DateStr\").val(), \'MM-DD-YYYY\').format(\"YYYY-MM-DD\");                         // moment(pd, \'MM-DD-YYYY\').format(\'DD-MM-YYYY\');\r\n            //var x = $(\'#SelectedCID\').val();\r\n\r\n            $.post(\"/Work/DayWorksContractorsFilter?dateStr=\" + d + \"&workId=\" + workid + \"&assigned=true\", function (result) {\r\n\r\n                $(\"#divContractorTree\").html(result);\r\n                $(\".cf\").css(\"color\", \"\");\r\n                $(\"#assign\").css(\"color\", \"#ffaa00\");\r\n                $(\'#app_mask\').fadeOut();\r\n            });\r\n            $(\'#assign\')[0].style.textDecoration = \'underline\';\r\n            $(\'#todas\')[0].style.textDecoration = \'none\';\r\n        });\r\n\r\n  ");
             // The #todas handler replaces the whole #dayWorksPanel with assigned=false. pushState
             // resets the address to /Work/DayWorks without its query, so reloading the browser
             // page drops the date and workId.
@@ -170,11 +170,10 @@ Write(Html.HiddenFor(m => m.Work.WorkId,
                 $('#dayWorksPanel').html(view);
                 $("".cf"").css(""color"", """");
                 $(""#todas"").css(""color"", ""#ffaa00"");
+                $('#todas')[0].style.textDecoration = 'underline';
+                $('#assign')[0].style.textDecoration = 'none';
                 $('#app_mask').fadeOut();
             });
-
-            $('#todas').style.textDecoration = 'underline';
-            $('#assign').style.textDecoration = 'none';
         });
 
 

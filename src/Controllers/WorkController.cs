@@ -28,6 +28,11 @@ public class WorkController(PlanControlContext db, IDataProtectionProvider prote
         return Request.Headers.XRequestedWith == "XMLHttpRequest" ? PartialView("_DayWorks", model) : View(model);
     }
 
+    // The #assign handler reloads the contractor tree from here.
+    [HttpPost]
+    public IActionResult DayWorksContractorsFilter(DateTime dateStr, int? workId, bool assigned) =>
+        PartialView("_ContractorsTreeView2", DayWorksModel(dateStr, workId, assigned));
+
     // Receives what the save handler of _DayWorkDetails sends, form-encoded by jQuery.
     [HttpPost]
     public IActionResult SaveDayWork(List<DayWorkPlan> workers, int workId, string contractors, string unplanContractors,
