@@ -72,4 +72,16 @@ public class DayPlanTests(PlanFactory<DayPlanTests> factory) : IClassFixture<Pla
         Assert.Equal("", Value(page, "contraId"));
         Assert.Equal(0, factory.Db(db => db.DayWorkPlans.Count(p => p.WorkId == work.WorkId)));
     }
+
+    [Fact]
+    public async Task SaveThatFailsKeepsNothing()
+    {
+        var work = factory.Add(new Work { Name = "Pier" });
+
+        var saved = await factory.ScriptClient().PostAsync("/Work/SaveDayWork/", Save(work.WorkId, "x", "", "Half Co", "0", "Half"));
+
+        Assert.False(saved.IsSuccessStatusCode);
+        Assert.DoesNotContain("Half", await Panel(work.WorkId));
+        Assert.Equal(0, factory.Db(db => db.DayWorkPlans.Count(p => p.WorkId == work.WorkId) + db.Contractors.Count(c => c.Name == "Half Co")));
+    }
 }

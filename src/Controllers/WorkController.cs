@@ -38,6 +38,8 @@ public class WorkController(PlanControlContext db, IDataProtectionProvider prote
     public IActionResult SaveDayWork(List<DayWorkPlan> workers, int workId, string contractors, string unplanContractors,
         string newContractors, DateTime dateStr, Note note, string notes)
     {
+        // A save that fails keeps nothing of itself.
+        using var transaction = db.Database.BeginTransaction();
         foreach (var worker in workers)
         {
             if (worker.DayWorkPlanId == 0) db.DayWorkPlans.Add(worker);
@@ -60,6 +62,7 @@ public class WorkController(PlanControlContext db, IDataProtectionProvider prote
         db.DayContractors.RemoveRange(db.DayContractors.Where(d => d.WorkId == workId && d.PlanDate == dateStr));
         db.DayContractors.AddRange(planned.Select(id => new DayContractor { WorkId = workId, PlanDate = dateStr, ContractorId = id }));
         db.SaveChanges();
+        transaction.Commit();
         return Ok();
     }
 
