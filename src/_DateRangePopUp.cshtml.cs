@@ -34,11 +34,11 @@ namespace AspNetCoreGeneratedDocument
         var endDate = new Date(datePaginatorSelectedDate);
         endDate.setDate(endDate.getDate() + 7);
 
-        var start = startDate.getDate() + ""/"" + (startDate.getMonth() + 1) + ""/"" + startDate.getFullYear();
-        var end = endDate.getDate() + ""/"" + (endDate.getMonth() + 1) + ""/"" + endDate.getFullYear();
+        var start = moment(startDate);
+        var end = moment(endDate);
         var inputID = """";
-        var Fstart = ""01/01/2018"";
-        var Fend = ""31/12/2018"";
+        var Fstart = start.format('DD/MM/YYYY');
+        var Fend = end.format('DD/MM/YYYY');
         $("".reportrange1"").click(function () {
             inputID = $(this).attr('id');
 
