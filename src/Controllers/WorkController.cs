@@ -52,12 +52,13 @@ public class WorkController(PlanControlContext db, IDataProtectionProvider prote
         dayNote.Notes = notes;
 
         var names = List(newContractors).Distinct().ToList();
-        db.Contractors.AddRange(names.Except(db.Contractors.Where(c => names.Contains(c.Name)).Select(c => c.Name).ToList())
-            .Select(name => new Contractor { Name = name }));
+        var named = db.Contractors.Where(c => names.Contains(c.Name)).ToList();
+        var added = names.Except(named.Select(c => c.Name)).Select(name => new Contractor { Name = name }).ToList();
+        db.Contractors.AddRange(added);
         db.SaveChanges();
 
         var planned = List(contractors).Select(int.Parse)
-            .Concat(db.Contractors.Where(c => names.Contains(c.Name)).Select(c => c.ContractorId).ToList())
+            .Concat(named.Concat(added).Select(c => c.ContractorId))
             .Except(List(unplanContractors).Select(int.Parse));
         db.DayContractors.RemoveRange(db.DayContractors.Where(d => d.WorkId == workId && d.PlanDate == dateStr));
         db.DayContractors.AddRange(planned.Select(id => new DayContractor { WorkId = workId, PlanDate = dateStr, ContractorId = id }));
