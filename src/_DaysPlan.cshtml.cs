@@ -64,7 +64,7 @@ namespace AspNetCoreGeneratedDocument
                 <td>x</td>
             </tr>
             <tr>
-                <td>L 4/4</td>
+                <td>J 4/4</td>
                 <td>x</td>
                 <td>x</td>
                 <td>x</td>
